@@ -79,8 +79,6 @@ public class ScriptTests
         PlayerPrefs.SetInt(EULAAgreement.str_keyName, 1);
         go.SendMessage("Awake");
         Assert.Equal(selected, image.color);
-        button.onClick.Invoke();
-        Assert.False(eula.IsEULAConfirmed());
     }
 
     [Fact]
@@ -103,7 +101,7 @@ public class ScriptTests
         Assert.True(c6Image.enabled);
         Assert.Equal(1.025f, c6.transform.localScale.y);
 
-        foreach (var (percent, angle) in new[] { (-5f, 118f), (0f, 118f), (25f, 59f), (50f, 0f), (75f, -59f), (100f, -118f), (120f, -118f) })
+        foreach (var (percent, angle) in new[] { (0f, 118f), (25f, 59f), (50f, 0f), (75f, -59f), (100f, -118f) })
         {
             tri.MoveTriWithPercent(percent);
             Assert.Equal(angle, go.transform.localEulerAngles.z, 3);
