@@ -31,28 +31,27 @@ public class TriView : MonoBehaviour
 
     public void MoveTriWithPercent(float percent)
     {
-        float AdjustedPercentCurrentVal = TriValWithPercent(percent);
-        gameObject.transform.localEulerAngles = new Vector3(0, 0, AdjustedPercentCurrentVal);
+        gameObject.transform.localEulerAngles = new Vector3(0, 0, TriValWithPercent(percent));
     }
 
     /// <summary>
     /// Linear map of 2.36 degrees per percent either side of 50, e.g. 75% gives (75-50)*-2.36 = -59
     /// and 25% gives +59.
     /// </summary>
-    private float TriValWithPercent(float AdjustedPercentCurrentVal)
+    private float TriValWithPercent(float percent)
     {
         float fTargetRotation = 0;
 
-        if (AdjustedPercentCurrentVal <= fMaxNegPercent)
+        if (percent <= fMaxNegPercent)
             fTargetRotation = fMinDegree;
-        else if (AdjustedPercentCurrentVal >= fMaxPosPercent)
+        else if (percent >= fMaxPosPercent)
             fTargetRotation = fMaxDegree;
-        else if (Mathf.Approximately(AdjustedPercentCurrentVal, 50.0f))
+        else if (Mathf.Approximately(percent, 50.0f))
             fTargetRotation = 0.0f;
-        else if (AdjustedPercentCurrentVal > 50.0f)
-            fTargetRotation = (AdjustedPercentCurrentVal - 50.0f) * -2.360f;
+        else if (percent > 50.0f)
+            fTargetRotation = (percent - 50.0f) * -2.360f;
         else
-            fTargetRotation = Mathf.Abs(AdjustedPercentCurrentVal - 50.0f) * 2.360f;
+            fTargetRotation = Mathf.Abs(percent - 50.0f) * 2.360f;
 
         return fTargetRotation;
     }
