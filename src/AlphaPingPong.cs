@@ -31,7 +31,6 @@ public class AlphaPingPong : MonoBehaviour
     {
         // Alpha is 1 plus the smoothed value, so min and max act as offsets from full opacity,
         // e.g. -0.5 and 0 pulse between 0.5 and 1.
-        Color tempColor = new Color(txt_toPingPong.color.r, txt_toPingPong.color.g, txt_toPingPong.color.b, 1f + Mathf.SmoothStep(f_minValue, f_maxValue, Mathf.PingPong(Time.time / f_duration, 1)));
-        txt_toPingPong.color = tempColor;
+        txt_toPingPong.color = new Color(txt_toPingPong.color.r, txt_toPingPong.color.g, txt_toPingPong.color.b, 1f + Mathf.SmoothStep(f_minValue, f_maxValue, Mathf.PingPong(Time.time / f_duration, 1)));
     }
 }
